@@ -16,14 +16,12 @@ public class DestroyRubble : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator Start()
     {
         yield return new UnityEngine.WaitForSeconds(time);
-        // With an empty particleEmitters array nothing is stopped and the object is never
-        // destroyed.
         for (int emitterIndex = 0; emitterIndex < particleEmitters.Length; emitterIndex++)
         {
             particleEmitters[emitterIndex].emit = false;
-            yield return new UnityEngine.WaitForSeconds(maxTime);
-            UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
         }
+        yield return new UnityEngine.WaitForSeconds(maxTime);
+        UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
     }
 
     public virtual void Main()

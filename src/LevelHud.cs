@@ -49,7 +49,7 @@ public class LevelHud : UnityEngine.MonoBehaviour
         CrossCDtext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("CD :", Cross);
         CornerCDtext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("CD :", Corner);
         SquarCDtext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("CD :", Squar);
-        // Steptext is not set here and keeps its scene text until the first AddStep.
+        Steptext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Step ", Step);
         SwapCDtext.text = "SwapNoCD";
     }
 

@@ -18,7 +18,7 @@ public class NewMap : MonoBehaviour
     private int tem;
     private int tem2;
 
-    private map generatedMap;
+    private ChessBoard generatedMap;
 
     /// <summary>
     /// Index 0 is the empty cell, 1 blue, 2 red, 4 and 5 the marker spawned above a placed blue or
@@ -39,7 +39,7 @@ public class NewMap : MonoBehaviour
 
 
     /// <summary>
-    /// Count of placed pieces. Odd means blue moves, even means red, so Update switches the active
+    /// Count of placed pieces. Even means blue moves, odd means red, so Update switches the active
     /// side whenever this changes.
     /// </summary>
     private int step;
@@ -92,7 +92,7 @@ public class NewMap : MonoBehaviour
         arrow3.SetActive(false);
         // Cells are addressed from 1 to height and 1 to width, not from 0, and every loop and
         // bounds check here follows that.
-        generatedMap = new map(7,7);
+        generatedMap = new ChessBoard(7,7);
         tem = 1;
         while (tem<=generatedMap.height)
         {
@@ -122,8 +122,6 @@ public class NewMap : MonoBehaviour
         CornerCDtext.text = "CD :" + Corner;
         SquarCDtext.text = "CD :" + Squar;
         SwapCDtext.text = "SwapNoCD";
-        // Step is still 0 here, so the first Update gives the turn to red even though blue was
-        // made active above.
         AddStep();
        
     }
@@ -131,7 +129,7 @@ public class NewMap : MonoBehaviour
     {
        // The active colour comes from the parity of step and is only re-sent to the spheres when
        // it actually changes.
-       if(step %2 == 1)
+       if(step %2 == 0)
             {
             if(currentChessType!=1)
             {
@@ -228,6 +226,8 @@ public class NewMap : MonoBehaviour
             a.chessType = currentChessType;
             Destroy(a.chessObject);
             a.chessObject = (GameObject)(Instantiate(chessNum[currentChessType], transform.position + new Vector3(a.h * 100 + tunex, tuney, a.w * 100 + tunez), transform.rotation));
+            a.chessObject.SendMessage("Geth", a.h);
+            a.chessObject.SendMessage("Getw", a.w);
             if (currentChessType == 1)
                 Instantiate(chessNum[4], transform.position + new Vector3(a.h * 100 + tunex, tuney+100,(a.w * 100 + tunez-20)), transform.rotation);
             else if (currentChessType == 2)

@@ -6,8 +6,8 @@ public class BlueS : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject BluePart;
 
     /// <summary>
-    /// Only Main sets BlueVector; until then it is Vector3.zero, so Start spawns at the world
-    /// origin.
+    /// Main sets BlueVector when the object is loaded, before Start, so Start spawns at that offset
+    /// from this object.
     /// </summary>
     private UnityEngine.Vector3 BlueVector;
 

@@ -13,7 +13,7 @@ public class chess
 
     public int c_type = default(int);
 
-    public int Row = default(int);
+    public int h = default(int);
 
-    public int Column = default(int);
+    public int w = default(int);
 }
