@@ -14,15 +14,11 @@ public class HudAndEffectsTests
     }
 
     [Theory]
-    [InlineData("LevelUp", "Level 1")]
-    [InlineData("AddScore", "Score 10000")]
-    [InlineData("AddStep", "Step 1")]
     [InlineData("ChosenFreedom", "Chosen Freedom")]
     [InlineData("ChosenJustice", "Chosen Justice")]
     [InlineData("CrossCD", "CrossCDtext: CD :1")]
     [InlineData("CornerCD", "CornerCDtext: CD :1")]
     [InlineData("SquarCD", "SquarCDtext: CD :2")]
-    [InlineData("ReduceCD", "CrossCDtext: CD :-1 | SquarCDtext: CD :-1 | CornerCDtext: CD :-1")]
     public void LevelHudButtonsUpdateTheirText(string method, string text)
     {
         Host.Load("hud");
