@@ -124,10 +124,10 @@ public class LevelHud : UnityEngine.MonoBehaviour
 
     public virtual void ReduceCD()
     {
-        // Counters have no lower bound: from 0, one call shows "CD :-1".
-        Cross += -1;
-        Corner += -1;
-        Squar += -1;
+        // Every counter is lowered by one, down to 0 at the least.
+        Cross = Math.Max(Cross - 1, 0);
+        Corner = Math.Max(Corner - 1, 0);
+        Squar = Math.Max(Squar - 1, 0);
         CrossCDtext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("CD :", Cross);
         CornerCDtext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("CD :", Corner);
         SquarCDtext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("CD :", Squar);

@@ -151,8 +151,7 @@ public class NewMap : MonoBehaviour
 
         if (Input.GetKeyDown("1"))
         {
-            // A pattern can only be selected while its cooldown is exactly 0. ReduceCD can push a
-            // cooldown below zero, and then the key stays blocked.
+            // A pattern can only be selected while its cooldown is 0.
             if (currentEffect !=1 && Squar ==0)
             {
                 currentEffect = 1;
@@ -184,8 +183,8 @@ public class NewMap : MonoBehaviour
         }
 
 
-        // Space runs the round-end updates: score +10000, the Love choice, and one point off every
-        // cooldown.
+        // Space runs the round-end updates: level +1, score +10000, the Love choice, and one point
+        // off every cooldown, down to 0 at the least.
         if (Input.GetKeyDown(KeyCode.Space))
         {
             LvUp();
@@ -448,6 +447,7 @@ public class NewMap : MonoBehaviour
 
         public void LvUp()
     {
+        Lvnum++;
         Lvtext.text = "Level " + Lvnum;
     }
     public void AddScore()
@@ -488,13 +488,13 @@ public class NewMap : MonoBehaviour
         SquarCDtext.text = "CD :" + Squar;
     }
     /// <summary>
-    /// Nothing here stops the counts at zero, so cooldowns can go negative.
+    /// Lowers every cooldown by one, down to 0 at the least.
     /// </summary>
     public void ReduceCD()
     {
-         Cross = Cross-1;
-         Corner = Corner-1;
-         Squar = Squar-1;
+         Cross = Math.Max(Cross-1, 0);
+         Corner = Math.Max(Corner-1, 0);
+         Squar = Math.Max(Squar-1, 0);
 
         CrossCDtext.text = "CD :" + Cross;
         CornerCDtext.text = "CD :" + Corner;

@@ -105,7 +105,8 @@ public class BoardTests
     public void SpaceEndsTheRound()
     {
         var screen = NewGame("click 4 4", "key space");
-        Assert.Contains("Lvtext: Level 1 | Scoretext: Score 10000 | Chosentext: Chosen Love | Steptext: Step 1 | CrossCDtext: CD :-1 | SquarCDtext: CD :1 | CornerCDtext: CD :-1", screen);
+        Assert.Contains("Lvtext: Level 2 | Scoretext: Score 10000 | Chosentext: Chosen Love | Steptext: Step 1 | CrossCDtext: CD :0 | SquarCDtext: CD :1 | CornerCDtext: CD :0", screen);
+        Assert.Contains("arrow2 (-200, 0, 400)\n", Play("key 2"));
     }
 
     [Fact]

@@ -10,7 +10,7 @@ public class HudAndEffectsTests
     {
         Host.Load("hud");
         Assert.Contains("Lvtext: Level 0 | Scoretext: Score 0 | Chosentext: Chosen null | Steptext: Step 0 | CrossCDtext: CD :0 | SquarCDtext: CD :0 | CornerCDtext: CD :0 | SwapCDtext: SwapNoCD", Host.Screen());
-        Assert.Contains("Lvtext: Level 1 | Scoretext: Score 10000 | Chosentext: Chosen Love | Steptext: Step 1 | CrossCDtext: CD :-1 | SquarCDtext: CD :-1 | CornerCDtext: CD :-1", Play("key space"));
+        Assert.Contains("Lvtext: Level 1 | Scoretext: Score 10000 | Chosentext: Chosen Love | Steptext: Step 1 | CrossCDtext: CD :0 | SquarCDtext: CD :0 | CornerCDtext: CD :0", Play("key space"));
     }
 
     [Theory]
