@@ -21,7 +21,7 @@ public class DestroyRubble : UnityEngine.MonoBehaviour
             particleEmitters[emitterIndex].emit = false;
         }
         yield return new UnityEngine.WaitForSeconds(maxTime);
-        UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+        UnityEngine.Object.Destroy(gameObject);
     }
 
     public virtual void Main()

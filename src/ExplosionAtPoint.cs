@@ -10,7 +10,7 @@ public class ExplosionAtPoint : UnityEngine.MonoBehaviour
         // A left click spawns the chosen explosion at this object's position.
         if (UnityEngine.Input.GetMouseButtonDown(0))
         {
-            UnityEngine.Object.Instantiate((UnityEngine.Object) explosionPrefab, this.transform.position, UnityEngine.Quaternion.identity);
+            UnityEngine.Object.Instantiate(explosionPrefab, this.transform.position, UnityEngine.Quaternion.identity);
         }
     }
 

@@ -11,7 +11,7 @@ public class GUIEffectPicker : UnityEngine.MonoBehaviour
         {
             // Buttons are 120 px wide and sit side by side along the top, so button i starts at x
             // = 120 * i (the third at 240).
-            if (UnityEngine.GUI.Button(new UnityEngine.Rect((float) (120 * i), (float) 0, (float) 120, (float) 80), FX[i].gameObject.name))
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect(120 * i, 0, 120, 80), FX[i].gameObject.name))
             {
                 // Sets the property by name through late binding, so the object needs a component
                 // called ExplosionAtPoint.
@@ -20,7 +20,7 @@ public class GUIEffectPicker : UnityEngine.MonoBehaviour
         }
 
         // Full-width slider at y = 130 with a range of 0 to 15; at 0 time-scaled updates stop.
-        UnityEngine.Time.timeScale = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect((float) 0, (float) 130, (float) UnityEngine.Screen.width, (float) 10), UnityEngine.Time.timeScale, (float) 0, (float) 15);
+        UnityEngine.Time.timeScale = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect(0, 130, UnityEngine.Screen.width, 10), UnityEngine.Time.timeScale, 0, 15);
     }
 
     public virtual void Main()

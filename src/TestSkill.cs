@@ -22,13 +22,13 @@ public class BlueS : UnityEngine.MonoBehaviour
 
     public virtual void CallPart()
     {
-        UnityEngine.Object.Instantiate((UnityEngine.Object) BluePart, BlueVector, UnityEngine.Quaternion.identity);
+        UnityEngine.Object.Instantiate(BluePart, BlueVector, UnityEngine.Quaternion.identity);
     }
 
     public virtual void Main()
     {
         // Spawn point is 4 units below and 31 units toward negative z from this object.
-        BlueVector = this.transform.position + new UnityEngine.Vector3((float) 0, (float) (-4), (float) (-31));
+        BlueVector = this.transform.position + new UnityEngine.Vector3(0, -4, -31);
     }
 }
 
@@ -50,13 +50,13 @@ public class GreenS : UnityEngine.MonoBehaviour
 
     public virtual void CallPart()
     {
-        UnityEngine.Object.Instantiate((UnityEngine.Object) BluePart, BlueVector, UnityEngine.Quaternion.identity);
+        UnityEngine.Object.Instantiate(BluePart, BlueVector, UnityEngine.Quaternion.identity);
     }
 
     public virtual void Main()
     {
         // Spawn point is offset 0.2 units along x from this object.
-        BlueVector = this.transform.position + new UnityEngine.Vector3((float) 0.2f, (float) 0, (float) 0);
+        BlueVector = this.transform.position + new UnityEngine.Vector3(0.2f, 0, 0);
     }
 }
 
@@ -87,12 +87,12 @@ public class PinkS : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         // Scaling by deltaTime gives 30 degrees per second about Y at any frame rate.
-        this.transform.Rotate((float) 0, 30 * UnityEngine.Time.deltaTime, (float) 0);
+        this.transform.Rotate(0, 30 * UnityEngine.Time.deltaTime, 0);
     }
 
     public virtual void CallPart()
     {
-        part = (UnityEngine.GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) PinkPart, this.transform.position, UnityEngine.Quaternion.identity);
+        part = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(PinkPart, this.transform.position, UnityEngine.Quaternion.identity);
     }
 
     public virtual void activePart()

@@ -17,13 +17,13 @@ public class buttonClick : UnityEngine.MonoBehaviour
     {
         // Image button is 50 by 50 at (10,10); the text button below starts at y = 70, leaving a
         // 10 px gap.
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float) 10, (float) 10, (float) 50, (float) 50), btnTexture))
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(10, 10, 50, 50), btnTexture))
         {
             UnityEngine.Debug.Log("Clicked the button with an image");
         }
 
         // GUI.Button returns true only on the frame the click is released.
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float) 10, (float) 70, (float) 50, (float) 30), "Click"))
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(10, 70, 50, 30), "Click"))
         {
             UnityEngine.Debug.Log("Clicked the button with text");
         }
