@@ -3,9 +3,9 @@ using System;
 [Serializable]
 public class ChessBoard
 {
-    public int height = default(int);
+    public int height;
 
-    public int width = default(int);
+    public int width;
 
     public chess[] chessArray;
 

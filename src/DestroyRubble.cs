@@ -7,7 +7,7 @@ public class DestroyRubble : UnityEngine.MonoBehaviour
 
     public UnityEngine.ParticleEmitter[] particleEmitters;
 
-    public float time = default(float);
+    public float time;
 
     /// <summary>
     /// Runs as a coroutine on start; time delays the shutdown, and maxTime is the wait between

@@ -551,7 +551,7 @@ public class NewMap : MonoBehaviour
         // always add up to 49, so empty cells must all be filled before a win.
         targetblue = UnityEngine.Random.Range(0, generatedMap.height*generatedMap.width);
         targetred = generatedMap.height* generatedMap.width - targetblue;
-        Debug.Log(string.Empty + targetblue + " " + targetred);
+        Debug.Log(targetblue + " " + targetred);
     }
 
 

@@ -7,13 +7,13 @@ public class chess
 
     public bool created;
 
-    public int chessType = default(int);
+    public int chessType;
 
-    public int c_color = default(int);
+    public int c_color;
 
-    public int c_type = default(int);
+    public int c_type;
 
-    public int h = default(int);
+    public int h;
 
-    public int w = default(int);
+    public int w;
 }
