@@ -15,8 +15,8 @@ public class NewMap : MonoBehaviour
 
     public AudioSource sound;
 
-    private int tem;
-    private int tem2;
+    private int row;
+    private int column;
 
     private ChessBoard generatedMap;
 
@@ -93,22 +93,22 @@ public class NewMap : MonoBehaviour
         // Cells are addressed from 1 to height and 1 to width, not from 0, and every loop and
         // bounds check here follows that.
         generatedMap = new ChessBoard(7,7);
-        tem = 1;
-        while (tem<=generatedMap.height)
+        row = 1;
+        while (row<=generatedMap.height)
         {
-            tem2 = 1;
-            while(tem2<=generatedMap.width)
+            column = 1;
+            while(column<=generatedMap.width)
             {
-                generatedMap.getChess(tem, tem2).h = tem;
-                generatedMap.getChess(tem, tem2).w = tem2;
-                generatedMap.getChess(tem, tem2).chessObject = (GameObject)(Instantiate(chessNum[0], transform.position+new Vector3(tem*100+tunex,tuney,tem2*100+tunez), transform.rotation));
+                generatedMap.getChess(row, column).h = row;
+                generatedMap.getChess(row, column).w = column;
+                generatedMap.getChess(row, column).chessObject = (GameObject)(Instantiate(chessNum[0], transform.position+new Vector3(row*100+tunex,tuney,column*100+tunez), transform.rotation));
                 // Each cell object is told its own coordinates so that a click on it can report
                 // them back through createChess.
-                generatedMap.getChess(tem, tem2).chessObject.SendMessage("Geth", generatedMap.getChess(tem, tem2).h);
-                generatedMap.getChess(tem, tem2).chessObject.SendMessage("Getw", generatedMap.getChess(tem, tem2).w);
-                tem2++;
+                generatedMap.getChess(row, column).chessObject.SendMessage("Geth", generatedMap.getChess(row, column).h);
+                generatedMap.getChess(row, column).chessObject.SendMessage("Getw", generatedMap.getChess(row, column).w);
+                column++;
             }
-            tem++;
+            row++;
         }
         // The targets must be set before SetBlue and SetRed, because those labels show targetblue
         // and targetred.
@@ -213,24 +213,24 @@ public class NewMap : MonoBehaviour
     /// </summary>
     public void createChess(int[] hw)
     {
-        chess a = generatedMap.getChess(hw[0], hw[1]);
+        chess cell = generatedMap.getChess(hw[0], hw[1]);
 
-        if (a.created == false)
+        if (cell.created == false)
         {
-            a.created = true;
+            cell.created = true;
             step++;
             AddStep();
             
             
-            a.chessType = currentChessType;
-            Destroy(a.chessObject);
-            a.chessObject = (GameObject)(Instantiate(chessNum[currentChessType], transform.position + new Vector3(a.h * 100 + tunex, tuney, a.w * 100 + tunez), transform.rotation));
-            a.chessObject.SendMessage("Geth", a.h);
-            a.chessObject.SendMessage("Getw", a.w);
+            cell.chessType = currentChessType;
+            Destroy(cell.chessObject);
+            cell.chessObject = (GameObject)(Instantiate(chessNum[currentChessType], transform.position + new Vector3(cell.h * 100 + tunex, tuney, cell.w * 100 + tunez), transform.rotation));
+            cell.chessObject.SendMessage("Geth", cell.h);
+            cell.chessObject.SendMessage("Getw", cell.w);
             if (currentChessType == 1)
-                Instantiate(chessNum[4], transform.position + new Vector3(a.h * 100 + tunex, tuney+100,(a.w * 100 + tunez-20)), transform.rotation);
+                Instantiate(chessNum[4], transform.position + new Vector3(cell.h * 100 + tunex, tuney+100,(cell.w * 100 + tunez-20)), transform.rotation);
             else if (currentChessType == 2)
-                Instantiate(chessNum[5], transform.position + new Vector3(a.h * 100 + tunex, tuney + 100, (a.w * 100 + tunez -20)), transform.rotation);
+                Instantiate(chessNum[5], transform.position + new Vector3(cell.h * 100 + tunex, tuney + 100, (cell.w * 100 + tunez -20)), transform.rotation);
 
             // The pattern is applied before the cooldowns change, so it uses the effect chosen
             // when the click happened.
@@ -424,20 +424,20 @@ public class NewMap : MonoBehaviour
         // updated step by step, so overwritten cells come out right.
         bluenum = 0;
         rednum = 0;
-        tem = 1;
-        while (tem <= generatedMap.height)
+        row = 1;
+        while (row <= generatedMap.height)
         {
 
-            tem2 = 1;
-            while (tem2 <= generatedMap.width)
+            column = 1;
+            while (column <= generatedMap.width)
             {
-                if (generatedMap.getChess(tem, tem2).chessType == 1)
+                if (generatedMap.getChess(row, column).chessType == 1)
                     bluenum++;
-                else if (generatedMap.getChess(tem, tem2).chessType == 2)
+                else if (generatedMap.getChess(row, column).chessType == 2)
                     rednum++;
-                tem2++;
+                column++;
             }
-            tem++;
+            row++;
         }
         SetBlue(bluenum);
         SetRed(rednum);
